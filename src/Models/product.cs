@@ -1,0 +1,15 @@
+namespace MvcApplication4.Models
+{
+    public partial class product
+    {
+        public int Id { get; set; }
+        public string gender { get; set; }
+        public string category { get; set; }
+        /// <summary>
+        /// Holds the brand as plain text, not a link to a brand row.
+        /// </summary>
+        public string brand { get; set; }
+        public string picture { get; set; }
+    
+    }
+}
