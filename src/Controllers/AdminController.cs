@@ -2,6 +2,7 @@ using MvcApplication4.Models;
 
 using System;
 using System.Data;
+using System.Data.Entity;
 using System.IO;
 using System.Linq;
 using System.Web;
