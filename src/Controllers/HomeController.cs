@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Linq;
 using System.Net;
 using System.Net.Mail;
@@ -60,10 +61,10 @@ namespace MvcApplication4.Controllers
 
                     var client = new SmtpClient
                     {
-                        Host = "smtp.gmail.com",
-                        Port = 587,
+                        Host = ConfigurationManager.AppSettings["SmtpHost"],
+                        Port = int.Parse(ConfigurationManager.AppSettings["SmtpPort"]),
                         Credentials = new NetworkCredential("sender@mail.example", "SMTP_PASSWORD_PLACEHOLDER"),
-                        EnableSsl = true
+                        EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpEnableSsl"])
                     };
                     client.Send(msg);
             
@@ -1404,10 +1405,10 @@ namespace MvcApplication4.Controllers
 
                     var client = new SmtpClient
                     {
-                        Host = "smtp.gmail.com",
-                        Port = 587,
+                        Host = ConfigurationManager.AppSettings["SmtpHost"],
+                        Port = int.Parse(ConfigurationManager.AppSettings["SmtpPort"]),
                         Credentials = new NetworkCredential("sender@mail.example", "SMTP_PASSWORD_PLACEHOLDER"),
-                        EnableSsl = true
+                        EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpEnableSsl"])
                     };
                     client.Send(msg);
                     TempData["msg"] = "<script>alert('Your Password details sent to your Email Account!');</script>";
