@@ -42,7 +42,7 @@ fastcgi-mono-server4 /applications=/:"$root/src" /socket=tcp:127.0.0.1:9000 > "$
 nginx -p "$run/nginx/" -c "$root/nginx.conf" & pids+=($!)
 
 for i in $(seq 120); do
-    curl -s -o /dev/null http://127.0.0.1:8080/ && break
+    curl -sf -o /dev/null http://127.0.0.1:8080/ && break
     sleep 1
 done
 echo "The site is at http://127.0.0.1:8080/"
