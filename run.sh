@@ -48,8 +48,7 @@ done
 echo "The site is at http://127.0.0.1:8080/"
 
 if [ "$1" = test ]; then
-    status=0
-    SITE_URL=http://127.0.0.1:8080/ MAILDIR="$run/mail" dotnet test tests || status=$?
-    exit $status
+    SITE_URL=http://127.0.0.1:8080/ MAILDIR="$run/mail" dotnet test tests
+    exit
 fi
 wait
