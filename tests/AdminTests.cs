@@ -5,19 +5,22 @@ namespace MvcApplication4.Tests;
 
 public class AdminTests
 {
-    /// Adds a product with a picture of its own through Admin/AddProduct; returns the picture's name, the product's Id
-    /// ("" where none is listed) and the page that AddProduct answered.
-    internal static async Task<(string picture, string id, string page)> AddProduct(HttpClient client, string gender, string brand)
+    /// Adds a product with a picture of its own (a file of that extension, none for "") through Admin/AddProduct as the
+    /// admin; returns the picture's name, the product's Id ("" where none is listed) and the page that AddProduct answered.
+    internal static async Task<(string picture, string id, string page)> AddProduct(HttpClient client, string gender, string brand, string extension = ".png")
     {
         string message;
-        var picture = Site.Unique("picture") + ".png";
+        var picture = extension == "" ? "" : Site.Unique("picture") + extension;
         var form = new MultipartFormDataContent
         {
+            { new StringContent(await Site.Token(client, "Admin/AddProduct")), "__RequestVerificationToken" },
             { new StringContent(gender), "gender" },
             { new StringContent("Shoes"), "category" },
             { new StringContent(brand), "brand" },
-            { new ByteArrayContent([137, 80, 78, 71]), "file", picture },
         };
+        var file = new ByteArrayContent(extension == "" ? [] : [137, 80, 78, 71]);
+        file.Headers.ContentDisposition = new("form-data") { Name = "file", FileName = "\"" + picture + "\"" };
+        form.Add(file);
         var added = await client.PostAsync("Admin/AddProduct", form);
         Assert.Equal("/Admin/AddProduct", added.Headers.Location?.OriginalString);
         message = await client.GetStringAsync(added.Headers.Location);
@@ -27,9 +30,9 @@ public class AdminTests
     }
 
     [Fact]
-    public async Task Add_product_saves_the_picture_and_lists_the_product_but_wants_a_gender()
+    public async Task Add_product_saves_the_picture_and_lists_the_product_but_wants_a_gender_and_an_image()
     {
-        var client = Site.Visitor();
+        var client = await Site.Admin();
         var (picture, id, page) = await AddProduct(client, "Men", "H&M");
         Assert.Contains("Product Added", page);
         Assert.NotEqual("", id);
@@ -39,18 +42,24 @@ public class AdminTests
         Assert.Contains("please Select Gender", refusal);
         Assert.Equal("", none);
         Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("Images/" + refused)).StatusCode);
+
+        var (text, _, notImage) = await AddProduct(client, "Men", "H&M", ".txt");
+        Assert.Contains("please Select a Picture", notImage);
+        Assert.Equal(HttpStatusCode.NotFound, (await client.GetAsync("Images/" + text)).StatusCode);
+        Assert.Contains("Product Added", (await AddProduct(client, "Men", "H&M", "")).page);
     }
 
     [Fact]
     public async Task Edit_product_changes_what_the_list_shows()
     {
-        var client = Site.Visitor();
+        var client = await Site.Admin();
         var (picture, id, _) = await AddProduct(client, "Women", "Zara");
         var form = await client.GetStringAsync("Admin/EditProduct/" + id);
         Assert.Contains("value=\"Zara\"", form);
 
         var category = Site.Unique("category");
-        var saved = await client.Post("Admin/EditProduct/" + id, ("Id", id), ("gender", "Women"), ("category", category), ("brand", "Zara"), ("picture", picture));
+        var token = await Site.Token(client, "Admin/EditProduct/" + id);
+        var saved = await client.Post("Admin/EditProduct/" + id, ("__RequestVerificationToken", token), ("Id", id), ("gender", "Women"), ("category", category), ("brand", "Zara"), ("picture", picture));
         Assert.Equal("/Admin/ViewProduct", saved.Headers.Location?.OriginalString);
         Assert.Matches("(?s)" + Regex.Escape(picture) + ".*?" + category + ".*?EditProduct/" + id + "\"", await client.GetStringAsync("Admin/ViewProduct"));
     }
@@ -58,11 +67,11 @@ public class AdminTests
     [Fact]
     public async Task Delete_product_after_its_confirm_page_removes_it()
     {
-        var client = Site.Visitor();
+        var client = await Site.Admin();
         var (picture, id, _) = await AddProduct(client, "Men", "Obey");
         Assert.Contains(picture, await client.GetStringAsync("Admin/DeleteProduct/" + id));
 
-        var deleted = await client.Post("Admin/DeleteProduct/" + id, ("Id", id));
+        var deleted = await client.Post("Admin/DeleteProduct/" + id, ("__RequestVerificationToken", await Site.Token(client, "Admin/DeleteProduct/" + id)), ("Id", id));
         Assert.Equal("/Admin/ViewProduct", deleted.Headers.Location?.OriginalString);
         var list = await client.GetStringAsync("Admin/ViewProduct");
         Assert.Contains("Product Deleted", list);

@@ -5,11 +5,18 @@ namespace MvcApplication4.Tests;
 public class CatalogueTests
 {
     [Fact]
-    public async Task Brand_page_lists_that_brands_products_only()
+    public async Task Brand_page_lists_that_brands_products_only_to_a_logged_in_user()
     {
+        var admin = await Site.Admin();
+        var (armani, _, _) = await AdminTests.AddProduct(admin, "Men", "Armani");
+        var (balmain, _, _) = await AdminTests.AddProduct(admin, "Men", "Balmain");
+        var (_, id, _) = await AdminTests.AddProduct(admin, "Men", "Zara");
+        var token = await Site.Token(admin, "Admin/EditProduct/" + id);
+        await admin.Post("Admin/EditProduct/" + id, ("__RequestVerificationToken", token), ("Id", id), ("gender", "Men"), ("category", "Shoes"), ("brand", ""));
         var client = Site.Visitor();
-        var (armani, _, _) = await AdminTests.AddProduct(client, "Men", "Armani");
-        var (balmain, _, _) = await AdminTests.AddProduct(client, "Men", "Balmain");
+        Assert.Equal("/Home/Index", (await client.GetAsync("Home/Armani")).Headers.Location?.OriginalString);
+        var user = await Site.SignUp(client);
+        await client.Post("", ("name", user.name), ("password", user.password));
         var page = await client.GetStringAsync("Home/Armani");
         Assert.Contains(armani, page);
         Assert.DoesNotContain(balmain, page);
@@ -18,7 +25,7 @@ public class CatalogueTests
     [Fact]
     public async Task GetBrand_answers_the_brands_products_as_json()
     {
-        var client = Site.Visitor();
+        var client = await Site.Admin();
         var (picture, _, _) = await AdminTests.AddProduct(client, "Women", "Tiffany & Co.");
         var found = JsonDocument.Parse(await client.GetStringAsync("Home/getBrand?id=" + Uri.EscapeDataString("Tiffany & Co."))).RootElement.GetProperty("result");
         Assert.Contains(found.EnumerateArray(), product => product.GetProperty("picture").GetString() == picture);

@@ -26,13 +26,14 @@ public class MailTests
         var user = await Site.SignUp(client);
         var subject = Site.Unique("subject");
         var sent = await client.Post("Home/Contact", ("name", user.name), ("email", user.email), ("subject", subject), ("message", "Where is my parcel?"));
-        Assert.Equal("/Home/home", sent.Headers.Location?.OriginalString, ignoreCase: true);
+        Assert.Equal("/Home/home", sent.Headers.Location?.OriginalString);
         var mail = Assert.Single(Site.Mails(subject));
         Assert.Contains("To: sender@mail.example", mail);
         Assert.Contains("Where is my parcel?", mail);
 
         var unknown = Site.Unique("subject");
-        await client.Post("Home/Contact", ("name", "x"), ("email", Site.Unique("nobody") + "@mail.example"), ("subject", unknown), ("message", "hello"));
+        var refused = await client.Post("Home/Contact", ("name", "x"), ("email", Site.Unique("nobody") + "@mail.example"), ("subject", unknown), ("message", "hello"));
+        Assert.Contains("Email not exist!", await client.GetStringAsync(refused.Headers.Location));
         Assert.Empty(Site.Mails(unknown));
     }
 }

@@ -1,4 +1,5 @@
 using System.Net;
+using System.Text.RegularExpressions;
 
 namespace MvcApplication4.Tests;
 
@@ -13,6 +14,19 @@ static class Site
 
     public static Task<HttpResponseMessage> Post(this HttpClient client, string path, params (string, string)[] fields) =>
         client.PostAsync(path, new FormUrlEncodedContent(fields.Select(f => new KeyValuePair<string, string>(f.Item1, f.Item2))));
+
+    /// A visitor logged in as the admin of src/Web.config.
+    public static async Task<HttpClient> Admin()
+    {
+        var client = Visitor();
+        var login = await client.Post("", ("name", "admin"), ("password", "admin"));
+        Assert.Equal("/Home/Admin", login.Headers.Location?.OriginalString);
+        return client;
+    }
+
+    /// The anti-forgery token of the form on the page at path.
+    public static async Task<string> Token(HttpClient client, string path) =>
+        Regex.Match(await client.GetStringAsync(path), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
 
     public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..10];
 

@@ -14,6 +14,15 @@ namespace MvcApplication4.Controllers
     {
         private fashionEntities5 db = new fashionEntities5();
 
+        // Only the admin, logged in through Home/Index, reaches these pages
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (Session["admin"] == null)
+            {
+                filterContext.Result = Redirect("~/Home/Index");
+            }
+        }
+
         public ActionResult Index()
         {
             return View();
@@ -27,7 +36,7 @@ namespace MvcApplication4.Controllers
         }
 
 
-        [HttpPost]
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult AddProduct(product p)
         {
             if (p.gender.Equals("0"))
@@ -56,7 +65,16 @@ namespace MvcApplication4.Controllers
                 for (int i = 0; i < Request.Files.Count; i++)
                 {
                     var f = Request.Files[i];
+                    if (string.IsNullOrEmpty(f.FileName))
+                    {
+                        continue;
+                    }
                     var fileName = Path.GetFileName(f.FileName);
+                    if (!new[] { ".jpg", ".jpeg", ".png", ".gif" }.Contains(Path.GetExtension(fileName).ToLowerInvariant()))
+                    {
+                        TempData["msg"] = "please Select a Picture";
+                        return RedirectToAction("AddProduct");
+                    }
                     f.SaveAs(Path.Combine(Server.MapPath("~/Images/"), fileName));
                     p.picture = fileName;
                 }
@@ -93,10 +111,14 @@ namespace MvcApplication4.Controllers
 
 
 
-        [HttpPost, ActionName("DeleteProduct")]
+        [HttpPost, ActionName("DeleteProduct"), ValidateAntiForgeryToken]
         public ActionResult DeleteConfirmed(int Id)
         {
             product product = db.products.Find(Id);
+            if (product == null)
+            {
+                return HttpNotFound();
+            }
             db.products.Remove(product);
             db.SaveChanges();
             TempData["msg"] = "Product Deleted";
@@ -132,9 +154,13 @@ namespace MvcApplication4.Controllers
 
 
         //updation data
-        [HttpPost]
+        [HttpPost, ValidateAntiForgeryToken]
         public ActionResult EditProduct(product p)
         {
+            if (!ModelState.IsValid)
+            {
+                return View(p);
+            }
             db.Entry(p).State = EntityState.Modified;
             db.SaveChanges();
             return RedirectToAction("ViewProduct");

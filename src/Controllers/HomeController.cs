@@ -59,28 +59,33 @@ namespace MvcApplication4.Controllers
                     msg.Body = message; ;
                     msg.IsBodyHtml = true;
 
-                    var client = new SmtpClient
+                    using (msg)
+                    using (var client = new SmtpClient
                     {
                         Host = ConfigurationManager.AppSettings["SmtpHost"],
                         Port = int.Parse(ConfigurationManager.AppSettings["SmtpPort"]),
                         Credentials = new NetworkCredential("sender@mail.example", "SMTP_PASSWORD_PLACEHOLDER"),
                         EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpEnableSsl"])
-                    };
-                    client.Send(msg);
+                    })
+                    {
+                        client.Send(msg);
+                    }
             
                     TempData["msg"] = "Your Password details sent to your Email Account!";
-                    return RedirectToAction("Home");
+                    return RedirectToAction("home");
 
                 }
                 else
                 {
-                    return RedirectToAction("Home");
+                    TempData["msg"] = "Email not exist!";
+                    return RedirectToAction("home");
                 }
             }
             catch (Exception e)
             {
                 Console.WriteLine("{0} Exception caught.", e);
-                return RedirectToAction("Home");
+                TempData["msg"] = "Your message could not be sent!";
+                return RedirectToAction("home");
             }
         }
         public ActionResult Events()
@@ -126,7 +131,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Admin()
         {
-            if (Session["user"] != null)
+            if (Session["admin"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -144,14 +149,17 @@ namespace MvcApplication4.Controllers
         [HttpPost]
         public ActionResult Index(user u1)
         {
-            user us= db.users.FirstOrDefault(e => e.name.Equals(u1.name));
+            user us= db.users.FirstOrDefault(e => e.name.Equals(u1.name) && e.password.Equals(u1.password));
             if ((us != null)&& (us.name.Equals(u1.name)) && (us.password.Equals(u1.password)) )
             {
                 Session["user"] = us;
                 return RedirectToAction("home");
             }
-            else if (u1.name == "admin" && u1.password == "admin")
+            else if (u1.name == ConfigurationManager.AppSettings["AdminName"] && u1.password == ConfigurationManager.AppSettings["AdminPassword"])
+            {
+                Session["admin"] = u1.name;
                 return RedirectToAction("Admin");
+            }
             return View();
         }
 
@@ -177,7 +185,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Armani()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -195,7 +203,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Balmain()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -213,7 +221,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Zara()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -231,7 +239,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Valentino()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -249,7 +257,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Tiffany()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -267,7 +275,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Prada()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -285,7 +293,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Mark()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -303,7 +311,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Hermes()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -320,7 +328,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Hm()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -338,7 +346,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Gucci()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -356,7 +364,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Fendi()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -374,7 +382,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Dkny()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -392,7 +400,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Chanel()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -410,7 +418,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Cartier()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -428,7 +436,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Burberry()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -446,7 +454,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Dior()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -464,7 +472,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Cat()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -482,7 +490,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Rayban()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -500,7 +508,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Ziiiro()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -518,7 +526,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Seiko()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -536,7 +544,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Ferrari()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -554,7 +562,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Hugo()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -572,7 +580,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Nike()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -590,7 +598,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Lacoste()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -608,7 +616,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Adidas()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -626,7 +634,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Diesel()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -644,7 +652,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Tom()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -662,7 +670,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Vans()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -680,7 +688,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Lee()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -698,7 +706,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Calvin()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -716,7 +724,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Fred()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -734,7 +742,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Bulgari()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -752,7 +760,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Clarks()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -770,7 +778,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Topman()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -788,7 +796,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Helly()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -806,7 +814,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Brioni()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -824,7 +832,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Champion()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -842,7 +850,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Alfani()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -860,7 +868,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Esprit()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -878,7 +886,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Frye()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -896,7 +904,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Jambu()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -914,7 +922,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Rado()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -932,7 +940,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Link()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -950,7 +958,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Graff()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -968,7 +976,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Bergio()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -986,7 +994,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Takat()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1004,7 +1012,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Coach()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1022,7 +1030,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Piaget()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1040,7 +1048,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Rolex()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1058,7 +1066,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Timex()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1076,7 +1084,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Kate()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1094,7 +1102,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Mulberry()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1112,7 +1120,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Versace()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1130,7 +1138,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Miu()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1148,7 +1156,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Reebok()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1167,7 +1175,7 @@ namespace MvcApplication4.Controllers
         
         public ActionResult Rocky()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1185,7 +1193,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Puma()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1203,7 +1211,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Reef()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1221,7 +1229,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Maui()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1239,7 +1247,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Ralph()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1257,7 +1265,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Persol()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1275,7 +1283,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Fossil()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1293,7 +1301,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Lanvin()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1311,7 +1319,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Hex()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1329,7 +1337,7 @@ namespace MvcApplication4.Controllers
         }
         public ActionResult Obey()
         {
-            if (Session["user"] != null)
+            if (Session["user"] == null)
             {
                 return Redirect("~/Home/Index");
             }
@@ -1403,14 +1411,17 @@ namespace MvcApplication4.Controllers
                                 "Your Username: "+us.name+"<br/><br/>Your Password: "+us.password+"" + "<br/><br/>");
                     msg.IsBodyHtml = true;
 
-                    var client = new SmtpClient
+                    using (msg)
+                    using (var client = new SmtpClient
                     {
                         Host = ConfigurationManager.AppSettings["SmtpHost"],
                         Port = int.Parse(ConfigurationManager.AppSettings["SmtpPort"]),
                         Credentials = new NetworkCredential("sender@mail.example", "SMTP_PASSWORD_PLACEHOLDER"),
                         EnableSsl = bool.Parse(ConfigurationManager.AppSettings["SmtpEnableSsl"])
-                    };
-                    client.Send(msg);
+                    })
+                    {
+                        client.Send(msg);
+                    }
                     TempData["msg"] = "<script>alert('Your Password details sent to your Email Account!');</script>";
 
                     return RedirectToAction("Index");
@@ -1425,9 +1436,15 @@ namespace MvcApplication4.Controllers
             catch (Exception e)
             {
                 Console.WriteLine("{0} Exception caught.", e);
+                TempData["msg"] = "<script>alert('Your Password details could not be sent!');</script>";
                 return RedirectToAction("ForgotPassword");
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
+        }
     }
 }

@@ -17,7 +17,7 @@ namespace MvcApplication4.Models
         [Required(ErrorMessage = "This must be Your Name")]
         public string name { get; set; }
         [Required(ErrorMessage = "Email Address is required")]
-        [DataType(DataType.EmailAddress, ErrorMessage = "This must be a valid email address")]
+        [EmailAddress(ErrorMessage = "This must be a valid email address")]
         public string email { get; set; }
         [Required(ErrorMessage = "The Password field is required")]
         public string password { get; set; }
