@@ -13,7 +13,7 @@ public class AdminTests
         var picture = extension == "" ? "" : Site.Unique("picture") + extension;
         var form = new MultipartFormDataContent
         {
-            { new StringContent(await Site.Token(client, "Admin/AddProduct")), "__RequestVerificationToken" },
+            { new StringContent(Site.Token(await client.GetStringAsync("Admin/AddProduct"))), "__RequestVerificationToken" },
             { new StringContent(gender), "gender" },
             { new StringContent("Shoes"), "category" },
             { new StringContent(brand), "brand" },
@@ -58,8 +58,7 @@ public class AdminTests
         Assert.Contains("value=\"Zara\"", form);
 
         var category = Site.Unique("category");
-        var token = await Site.Token(client, "Admin/EditProduct/" + id);
-        var saved = await client.Post("Admin/EditProduct/" + id, ("__RequestVerificationToken", token), ("Id", id), ("gender", "Women"), ("category", category), ("brand", "Zara"), ("picture", picture));
+        var saved = await client.Post("Admin/EditProduct/" + id, ("__RequestVerificationToken", Site.Token(form)), ("Id", id), ("gender", "Women"), ("category", category), ("brand", "Zara"), ("picture", picture));
         Assert.Equal("/Admin/ViewProduct", saved.Headers.Location?.OriginalString);
         Assert.Matches("(?s)" + Regex.Escape(picture) + ".*?" + category + ".*?EditProduct/" + id + "\"", await client.GetStringAsync("Admin/ViewProduct"));
     }
@@ -69,9 +68,10 @@ public class AdminTests
     {
         var client = await Site.Admin();
         var (picture, id, _) = await AddProduct(client, "Men", "Obey");
-        Assert.Contains(picture, await client.GetStringAsync("Admin/DeleteProduct/" + id));
+        var confirm = await client.GetStringAsync("Admin/DeleteProduct/" + id);
+        Assert.Contains(picture, confirm);
 
-        var deleted = await client.Post("Admin/DeleteProduct/" + id, ("__RequestVerificationToken", await Site.Token(client, "Admin/DeleteProduct/" + id)), ("Id", id));
+        var deleted = await client.Post("Admin/DeleteProduct/" + id, ("__RequestVerificationToken", Site.Token(confirm)), ("Id", id));
         Assert.Equal("/Admin/ViewProduct", deleted.Headers.Location?.OriginalString);
         var list = await client.GetStringAsync("Admin/ViewProduct");
         Assert.Contains("Product Deleted", list);

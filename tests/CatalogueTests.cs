@@ -11,7 +11,7 @@ public class CatalogueTests
         var (armani, _, _) = await AdminTests.AddProduct(admin, "Men", "Armani");
         var (balmain, _, _) = await AdminTests.AddProduct(admin, "Men", "Balmain");
         var (_, id, _) = await AdminTests.AddProduct(admin, "Men", "Zara");
-        var token = await Site.Token(admin, "Admin/EditProduct/" + id);
+        var token = Site.Token(await admin.GetStringAsync("Admin/EditProduct/" + id));
         await admin.Post("Admin/EditProduct/" + id, ("__RequestVerificationToken", token), ("Id", id), ("gender", "Men"), ("category", "Shoes"), ("brand", ""));
         var client = Site.Visitor();
         Assert.Equal("/Home/Index", (await client.GetAsync("Home/Armani")).Headers.Location?.OriginalString);

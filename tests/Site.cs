@@ -24,9 +24,9 @@ static class Site
         return client;
     }
 
-    /// The anti-forgery token of the form on the page at path.
-    public static async Task<string> Token(HttpClient client, string path) =>
-        Regex.Match(await client.GetStringAsync(path), "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
+    /// The anti-forgery token of the form on the page.
+    public static string Token(string page) =>
+        Regex.Match(page, "name=\"__RequestVerificationToken\" type=\"hidden\" value=\"([^\"]+)\"").Groups[1].Value;
 
     public static string Unique(string prefix) => prefix + Guid.NewGuid().ToString("N")[..10];
 
