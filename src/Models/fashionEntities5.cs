@@ -1,6 +1,3 @@
-using System.Data.Entity;
-using System.Data.Entity.Infrastructure;
-
 namespace MvcApplication4.Models
 {
     using System.Data.Entity;
