@@ -4,7 +4,6 @@ using System.Configuration;
 using System.Linq;
 using System.Net;
 using System.Net.Mail;
-using System.Security.Policy;
 using System.Web;
 using System.Web.Mvc;
 using MvcApplication4.Models;
@@ -56,7 +55,7 @@ namespace MvcApplication4.Controllers
                     };
                     msg.To.Add("sender@mail.example");
                     msg.Subject = subject;
-                    msg.Body = message; ;
+                    msg.Body = message;
                     msg.IsBodyHtml = true;
 
                     using (msg)
@@ -1332,7 +1331,7 @@ namespace MvcApplication4.Controllers
                     products.Add(item);
                 }
             }
-            return View(products); ;
+            return View(products);
 
         }
         public ActionResult Obey()
@@ -1366,7 +1365,7 @@ namespace MvcApplication4.Controllers
             dynamic retJSON = null;
             try
             {
-                var result = db.products.Where((e => e.brand.Equals(id)));
+                var result = db.products.Where(e => e.brand.Equals(id));
                 retJSON = new customJsonResult<IQueryable<product>>(result);
             }
             catch (Exception)
